@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using Fatture2010.DSInvoicesTableAdapters;
 
 namespace Fatture2010
 {
