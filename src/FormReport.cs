@@ -122,8 +122,7 @@ namespace Fatture2010
 
                     // For "\li720" the number runs to the next space or backslash, and the loop
                     // adds one 4-space indent per started 360 twips, so 720 gives 2 steps and 361
-                    // also gives 2. If no separator follows, IndexOfAny returns -1 and Substring
-                    // throws.
+                    // also gives 2. If no separator follows, the number runs to the end of the line.
                     i = s.IndexOf("\\li");
                     if (i > -1)
                     {
@@ -131,6 +130,10 @@ namespace Fatture2010
                         Int32 ii, jj;
 
                         ii = s.IndexOfAny(separators, i + 3);
+                        if (ii < 0)
+                        {
+                            ii = s.Length;
+                        }
                         jj = Int32.Parse(s.Substring(i + 3, ii - i - 3));
                         t = "";
                         for (; jj > 0; jj -= 360)
