@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -16,6 +17,7 @@ namespace Microsoft.Reporting.WinForms
     {
         private String EmbeddedResource;
         private Assembly ResourceAssembly;
+        private XmlDocument Document;
         private readonly Dictionary<String, String> ParameterValues = new Dictionary<String, String>();
 
         public String DisplayName { get; set; }
@@ -31,6 +33,7 @@ namespace Microsoft.Reporting.WinForms
             {
                 EmbeddedResource = value;
                 ResourceAssembly = Assembly.GetCallingAssembly();
+                Document = null;
             }
         }
 
@@ -43,11 +46,18 @@ namespace Microsoft.Reporting.WinForms
             ParameterValues[parameter.Name] = parameter.Value;
         }
 
+        // The definition is read once, when it is first needed.
         private XmlDocument Definition()
         {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(ResourceAssembly.GetManifestResourceStream(EmbeddedResource));
-            return doc;
+            if (Document == null)
+            {
+                Document = new XmlDocument();
+                using (Stream stream = ResourceAssembly.GetManifestResourceStream(EmbeddedResource))
+                {
+                    Document.Load(stream);
+                }
+            }
+            return Document;
         }
 
         // The display name, then each data set's rows with the definition's fields, then each
