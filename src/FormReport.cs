@@ -26,10 +26,12 @@ namespace Fatture2010
 
         private void FormReport_FormClosed(object sender, FormClosedEventArgs e)
         {
-            Application.UserAppDataRegistry.SetValue("ReportBoundsLeft", Left);
-            Application.UserAppDataRegistry.SetValue("ReportBoundsTop", Top);
-            Application.UserAppDataRegistry.SetValue("ReportBoundsWidth", Width);
-            Application.UserAppDataRegistry.SetValue("ReportBoundsHeight", Height);
+            // A minimized window has no place of its own on screen, so its normal bounds are saved.
+            System.Drawing.Rectangle bounds = WindowState == FormWindowState.Minimized ? RestoreBounds : Bounds;
+            Application.UserAppDataRegistry.SetValue("ReportBoundsLeft", bounds.Left);
+            Application.UserAppDataRegistry.SetValue("ReportBoundsTop", bounds.Top);
+            Application.UserAppDataRegistry.SetValue("ReportBoundsWidth", bounds.Width);
+            Application.UserAppDataRegistry.SetValue("ReportBoundsHeight", bounds.Height);
         }
 
         private void FormReport_Load(object sender, EventArgs e)
@@ -107,13 +109,14 @@ namespace Fatture2010
 
                     // The order matters: "\pard\qr" and "\pard " must be replaced before the bare
                     // "\pard", and "\b{\pntext...", "\i{\pntext..." and "\tab" must be replaced
-                    // before the plain "\b", "\i" and "\tab" rules. Otherwise the shorter keyword
-                    // would eat part of the longer one.
+                    // before the plain "\b", "\i" and "\tab" rules, and "\line" before the "\li" indent
+                    // rule. Otherwise the shorter keyword would eat part of the longer one.
                     s = s.Replace("\\pard\\qr", "</p><p align=\"right\">");
                     s = s.Replace("\\pard ", "</p>");
                     s = s.Replace("\\pard", "");
                     s = s.Replace("\\f0\\fs24", "");
                     s = s.Replace("\\par", "&nbsp;<br/>");
+                    s = s.Replace("\\line", "&nbsp;<br/>");
                     s = s.Replace("{\\*\\pn\\pnlvlblt\\pnf1\\pnindent0{\\pntxtb\\'B7}}", "");
                     s = s.Replace("\\b{\\pntext\\f1\\'B7\\tab}", "&nbsp;&ordm;&nbsp;<b>");
                     s = s.Replace("\\i{\\pntext\\f1\\'B7\\tab}", "&nbsp;&ordm;&nbsp;<i>");
@@ -158,13 +161,13 @@ namespace Fatture2010
                     s = s.Replace("\\i ", "<i>");
                     s = s.Replace("\\i", "<i>");
 
-                    // Each "\'hh" escape becomes the character with that code point, so "\'B7"
-                    // becomes U+00B7. This must run before the final backslash rule below, which
-                    // would otherwise break the escape.
+                    // Each "\'hh" escape is a byte of code page 1252 (the "\ansicpg1252" of the
+                    // header), so "\'B7" becomes U+00B7 and "\'80" the euro sign. This must run
+                    // before the final backslash rule below, which would otherwise break the escape.
                     while ((i = s.IndexOf("\\'")) > -1)
                     {
                         Int32 x = Convert.ToInt32(s.Substring(i + 2, 2), 16);
-                        k = Char.ConvertFromUtf32(x);
+                        k = Encoding.GetEncoding(1252).GetString(new Byte[] { (Byte)x });
                         s = s.Substring(0, i) + k + s.Substring(i + 4);
                     }
 

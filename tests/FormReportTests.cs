@@ -71,7 +71,7 @@ namespace Fatture2010.Tests
                 @"\pard\qr Fattura\par",
                 @"\pard \b Totale\b0 & <IVA> ""22""\par",
                 @"{\*\pn\pnlvlblt\pnf1\pnindent0{\pntxtb\'B7}}\li360 \i{\pntext\f1\'B7\tab}Voce\i0\par",
-                @"Caff\'e8   e torta\par",
+                @"Caff\'e8   e torta\line\'93Dolce\'94 \'80\par",
                 @"\pard\li720");
             using (FormReport form = Open(description))
             {
@@ -79,7 +79,7 @@ namespace Fatture2010.Tests
                     + "</p><p align=\"right\"> Fattura&nbsp;<br/>\n"
                     + "</p><b>Totale</b> &amp; &lt;IVA&gt; &quot;22&quot;&nbsp;<br/>\n"
                     + "<pre>&nbsp;&nbsp;&nbsp;&nbsp;</pre> &nbsp;&ordm;&nbsp;<i>Voce</i>&nbsp;<br/>\n"
-                    + "Caff\u00e8<pre>&nbsp;&nbsp;&nbsp;</pre>e torta&nbsp;<br/>\n"
+                    + "Caff\u00e8<pre>&nbsp;&nbsp;&nbsp;</pre>e torta&nbsp;<br/>\u201cDolce\u201d \u20ac&nbsp;<br/>\n"
                     + "<pre>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;</pre>\n"
                     + "</p>\n</font>\n", Shown(form));
             }
