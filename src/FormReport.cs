@@ -82,7 +82,7 @@ namespace Fatture2010
             String[] RtfParts;
             StringBuilder Html = new StringBuilder();
             Int32 i = Rtf.IndexOf("\\viewkind4\\uc1");
-            String s, l, t, k;
+            String s, left, indent, character;
 
             Rtf = Rtf.Substring(i + 14);
             // The split is only on CRLF, so each line of the RTF becomes one HTML line, and a line
@@ -94,9 +94,9 @@ namespace Fatture2010
             Html.AppendLine("<font face=\"Tahoma\" size=\"3\">");
             Html.AppendLine("<p align=\"left\">");
 
-            foreach (String r2 in RtfParts)
+            foreach (String RtfPart in RtfParts)
             {
-                s = r2;
+                s = RtfPart;
                 if (s != "}")
                 {
                     // The HTML escapes run before any tags are written, so the markup added below
@@ -130,26 +130,26 @@ namespace Fatture2010
                     if (i > -1)
                     {
                         Char[] separators = { ' ', '\\' };
-                        Int32 ii, jj;
+                        Int32 numberEnd, twips;
 
-                        ii = s.IndexOfAny(separators, i + 3);
-                        if (ii < 0)
+                        numberEnd = s.IndexOfAny(separators, i + 3);
+                        if (numberEnd < 0)
                         {
-                            ii = s.Length;
+                            numberEnd = s.Length;
                         }
-                        jj = Int32.Parse(s.Substring(i + 3, ii - i - 3));
-                        t = "";
-                        for (; jj > 0; jj -= 360)
+                        twips = Int32.Parse(s.Substring(i + 3, numberEnd - i - 3));
+                        indent = "";
+                        for (; twips > 0; twips -= 360)
                         {
-                            t += "&nbsp;&nbsp;&nbsp;&nbsp;";
+                            indent += "&nbsp;&nbsp;&nbsp;&nbsp;";
                         }
 
-                        l = "";
+                        left = "";
                         if (i > 0)
                         {
-                            l = s.Substring(0, i);
+                            left = s.Substring(0, i);
                         }
-                        s = "<pre>" + t + "</pre>" + l + s.Substring(ii);
+                        s = "<pre>" + indent + "</pre>" + left + s.Substring(numberEnd);
                     }
 
                     // "\b0" and "\i0" are matched before "\b" and "\i" so that a closing tag is
@@ -167,8 +167,8 @@ namespace Fatture2010
                     while ((i = s.IndexOf("\\'")) > -1)
                     {
                         Int32 x = Convert.ToInt32(s.Substring(i + 2, 2), 16);
-                        k = Encoding.GetEncoding(1252).GetString(new Byte[] { (Byte)x });
-                        s = s.Substring(0, i) + k + s.Substring(i + 4);
+                        character = Encoding.GetEncoding(1252).GetString(new Byte[] { (Byte)x });
+                        s = s.Substring(0, i) + character + s.Substring(i + 4);
                     }
 
                     // The longest runs of spaces are replaced first. If the two-space rule came
