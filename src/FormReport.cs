@@ -166,8 +166,7 @@ namespace Fatture2010
                     // before the final backslash rule below, which would otherwise break the escape.
                     while ((i = s.IndexOf("\\'")) > -1)
                     {
-                        Int32 x = Convert.ToInt32(s.Substring(i + 2, 2), 16);
-                        character = Encoding.GetEncoding(1252).GetString(new Byte[] { (Byte)x });
+                        character = Encoding.GetEncoding(1252).GetString(new Byte[] { Convert.ToByte(s.Substring(i + 2, 2), 16) });
                         s = s.Substring(0, i) + character + s.Substring(i + 4);
                     }
 
